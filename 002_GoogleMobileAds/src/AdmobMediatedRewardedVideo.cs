@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using WelbeVel.Prototype.Ads;
-using WelbeVel.Prototype.Ads.Providers;
 using WelbeVel.Ads;
 
 /// <summary>

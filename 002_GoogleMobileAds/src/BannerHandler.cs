@@ -2,8 +2,8 @@ using UnityEngine;
 using WelbeVel.Prototype.Ads;
 
 /// <summary>
-/// Only the settings are serialized here; every trigger method is empty, so the component has no
-/// effect yet.
+/// Shows or hides the banner through AdmobHandler, by hand or when this object is enabled or
+/// disabled, as the trigger and action set it.
 /// </summary>
 public class BannerHandler : MonoBehaviour {
 
@@ -25,18 +25,20 @@ public class BannerHandler : MonoBehaviour {
 	[SerializeField] private ActionType _actionType;
 
 	private void OnEnable () {
-	
+		if(_triggerType == TriggerType.OnEnable && _actionType == ActionType.Show) ShowBanner();
+		if(_triggerType == TriggerType.OnEnable && _actionType == ActionType.Hide) HideBanner();
 	}
 
 	private void OnDisable () {
-	
+		if(_triggerType == TriggerType.OnDisable && _actionType == ActionType.Show) ShowBanner();
+		if(_triggerType == TriggerType.OnDisable && _actionType == ActionType.Hide) HideBanner();
 	}
 
 	public void ShowBanner () {
-	
+		AdmobHandler.Instance.ShowBanner();
 	}
 
 	public void HideBanner () {
-	
+		AdmobHandler.Instance.HideBanner();
 	}
 }
