@@ -120,8 +120,9 @@ public class AdTests : Play
 	public void ShowAdShowsTheInterstitialOnceLoadedAndTheLoadingScreenLater(){
 		Start("AdTest");
 		Assert.Contains("InterstitialAd ca-app-pub-1/2 shown",Run(Ids,"ShowAd.Show"));
+		Run("wait 0.06");
 		Assert.False(Obj("LoadingScreen").activeSelf);
-		Run("wait 0.1");
+		Run("wait 0.06");
 		Assert.True(Obj("LoadingScreen").activeSelf);
 	}
 

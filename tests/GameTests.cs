@@ -139,6 +139,7 @@ public class GameTests : Play
 		Assert.Equal("vinyl1",SpriteOf("vinyl"));
 		Assert.Equal(1,Alpha("vinyl"));
 		Assert.Equal("Wheeels1",SpriteOf("wheelBack"));
+		Assert.Equal("Wheeels1",SpriteOf("wheelFront"));
 		Assert.NotEqual(0,Obj("wheelBack").transform.eulerAngles.z);
 		string log = Run("Level5.screenShot");
 		string path = log.Split('\n')[0].Replace("Picture saved to ","");
@@ -173,15 +174,17 @@ public class GameTests : Play
 
 	[Fact]
 	public void MusicToggleMutesTheMusicWhichStaysOneObjectAcrossScenes(){
+		CarHelper.bgStat = false;
 		Start("CarSelect");
-		GameObject music = Obj("BGMusic");
+		AudioSource music = Obj("BGMusic").GetComponent<AudioSource>();
+		Assert.True(music.mute);
 		Run("bgMute.muteSound","wait 0.02");
-		Assert.False(CarHelper.bgStat);
-		Assert.True(music.GetComponent<AudioSource>().mute);
-		Assert.Equal("SpSwap1",SpriteOf("MusicIcon"));
-		Run("SwitchScene.LoadLevel Level1","wait 0.4");
-		Assert.Equal(new[]{music},GameObject.FindGameObjectsWithTag("BG"));
-		Assert.True(music.GetComponent<AudioSource>().mute);
+		Assert.True(CarHelper.bgStat);
+		Assert.False(music.mute);
+		Assert.Equal("SpSwap0",SpriteOf("MusicIcon"));
+		Run("bgMute.muteSound","SwitchScene.LoadLevel Level1","wait 0.4");
+		Assert.Equal(new[]{music.gameObject},GameObject.FindGameObjectsWithTag("BG"));
+		Assert.True(music.mute);
 		Assert.Equal("SpSwap1",SpriteOf("MusicIcon"));
 	}
 
