@@ -121,9 +121,9 @@ public class AdTests : Play
 		Start("AdTest");
 		Assert.Contains("InterstitialAd ca-app-pub-1/2 shown",Run(Ids,"ShowAd.Show"));
 		Run("wait 0.06");
-		Assert.False(Obj("LoadingScreen").activeSelf);
+		Assert.False(Obj("LoadingScreen").activeInHierarchy);
 		Run("wait 0.06");
-		Assert.True(Obj("LoadingScreen").activeSelf);
+		Assert.True(Obj("LoadingScreen").activeInHierarchy);
 	}
 
 	[Fact]
@@ -146,10 +146,10 @@ public class AdTests : Play
 	[Fact]
 	public void EnableActivatesTheObjectsItLists(){
 		Start("AdTest");
-		Assert.False(Obj("Menu").activeSelf);
+		Assert.False(Obj("Menu").activeInHierarchy);
 		Run("wait 0.02","Enable.Execute");
-		Assert.True(Obj("Menu").activeSelf);
-		Assert.True(Obj("BannerArea").activeSelf);
+		Assert.True(Obj("Menu").activeInHierarchy);
+		Assert.True(Obj("BannerArea").activeInHierarchy);
 	}
 
 	[Fact]

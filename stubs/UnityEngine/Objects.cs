@@ -101,10 +101,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public bool activeSelf {
-			get { return active; }
-		}
-
 		public bool activeInHierarchy {
 			get { return !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
