@@ -151,7 +151,7 @@ namespace UnityEngine
 			c.gameObject = this;
 			components.Add(c);
 			MonoBehaviour b = c as MonoBehaviour;
-			if(b != null && !Engine.building && activeInHierarchy && Engine.objects.Contains(this)) Engine.WakeOne(b);
+			if(b != null && !Engine.building && activeInHierarchy) Engine.WakeOne(b);
 			return c;
 		}
 
