@@ -12,11 +12,15 @@ using UnityEngine.UI;
 public static class Commands
 {
 	/// <summary>
-	/// Starts the game afresh at the named scene.
+	/// Starts the game afresh at the named scene and runs its first frame, as the engine does before
+	/// it shows the scene.
 	/// </summary>
 	public static string Start(string scene){
 		Engine.BuildScene = Scenes.Build;
-		return Logged(() => Engine.Start(scene));
+		return Logged(() => {
+			Engine.Start(scene);
+			Engine.Frame(0.02f);
+		});
 	}
 
 	public static string Run(string line){

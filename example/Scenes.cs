@@ -45,9 +45,15 @@ public static class Scenes
 		music.AddComponent<AudioSource>().Play();
 	}
 
+	/// <summary>
+	/// The ads object, with the sample ad unit ids that Google publishes for Android tests.
+	/// </summary>
 	static GameObject Ads(){
 		GameObject ads = new GameObject("Ads");
-		ads.AddComponent<AdmobHandler>();
+		AdmobHandler handler = ads.AddComponent<AdmobHandler>();
+		Set(handler,"BannerAdUnitId","ca-app-pub-3940256099942544/6300978111");
+		Set(handler,"InterstitialAdUnitId","ca-app-pub-3940256099942544/1033173712");
+		Set(handler,"RewardBasedVideoAdUnitId","ca-app-pub-3940256099942544/5224354917");
 		ads.AddComponent<AdsHandler>();
 		return ads;
 	}

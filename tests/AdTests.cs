@@ -15,41 +15,41 @@ public class AdTests : Play
 		List<object> senders = new List<object>();
 		handler.OnInterstitialAdClosed += (sender,e) => senders.Add(sender);
 		handler.OnRewardBasedVideoAdRewarded += (sender,e) => senders.Add(sender);
-		string log = Run(Ids,"AdmobHandler.RequestInterstitial","AdmobHandler.LoadInterstitialAd","AdmobHandler.ShowInterstitial","AdmobHandler.DestroyInterstitial",
+		string log = Run("AdmobHandler.RequestInterstitial","AdmobHandler.LoadInterstitialAd","AdmobHandler.ShowInterstitial","AdmobHandler.DestroyInterstitial",
 			"AdmobHandler.RequestRewardBasedVideoAd","AdmobHandler.LoadRewardBasedVideoAd","AdmobHandler.ShowRewardBasedVideo");
-		Assert.Contains("Request Interstitial with : ca-app-pub-1/2",log);
-		Assert.Contains("InterstitialAd ca-app-pub-1/2 loaded (test ad)",log);
-		Assert.Contains("InterstitialAd ca-app-pub-1/2 destroyed",log);
-		Assert.Contains("RewardBasedVideoAd ca-app-pub-1/3 shown",log);
+		Assert.Contains("Request Interstitial with : ca-app-pub-3940256099942544/1033173712",log);
+		Assert.Contains("InterstitialAd ca-app-pub-3940256099942544/1033173712 loaded (test ad)",log);
+		Assert.Contains("InterstitialAd ca-app-pub-3940256099942544/1033173712 destroyed",log);
+		Assert.Contains("RewardBasedVideoAd ca-app-pub-3940256099942544/5224354917 shown",log);
 		Assert.Equal(3,senders.Count);
 		Assert.All(senders,sender => Assert.Same(handler,sender));
 		handler.RequestBanner(AdSize.Banner,AdPosition.Bottom);
 		log = Run("AdmobHandler.LoadBannerAd","AdmobHandler.ShowBanner","AdmobHandler.HideBanner","AdmobHandler.DestroyBanner");
-		Assert.Contains("BannerView ca-app-pub-1/1 shown at Bottom\nBannerView ca-app-pub-1/1 hidden\nBannerView ca-app-pub-1/1 destroyed",log);
+		Assert.Contains("shown at Bottom\nBannerView ca-app-pub-3940256099942544/6300978111 hidden\nBannerView ca-app-pub-3940256099942544/6300978111 destroyed",log);
 	}
 
 	[Fact]
 	public void AdmobHandlerInitRefusesAnEmptyIdKeepsUnusedOnesAndTheFirstHandlerStays(){
 		Start("CarSelect");
 		AdmobHandler first = AdmobHandler.Instance;
-		Assert.Equal("bannerAdUnitId",Assert.Throws<ArgumentNullException>(() => first.Init("ca-app-pub-1/2","")).ParamName);
-		first.Init("ca-app-pub-1/2");
+		Assert.Equal("bannerAdUnitId",Assert.Throws<ArgumentNullException>(() => first.Init("not-an-id","")).ParamName);
+		first.Init("not-an-id");
 		Run("SwitchScene.LoadLevel CarSelect","wait 0.4");
 		Assert.Same(first,AdmobHandler.Instance);
 		Assert.Single(Engine.Objects,o => o.GetComponent<AdmobHandler>() != null);
 		string log = Run("AdmobHandler.RequestInterstitial","AdmobHandler.LoadInterstitialAd","AdmobHandler.RequestRewardBasedVideoAd","AdmobHandler.LoadRewardBasedVideoAd");
-		Assert.Contains("InterstitialAd ca-app-pub-1/2 loaded",log);
-		Assert.Contains("RewardBasedVideoAd Insert android reward based video ad id here failed to load",log);
+		Assert.Contains("InterstitialAd not-an-id failed to load",log);
+		Assert.Contains("RewardBasedVideoAd ca-app-pub-3940256099942544/5224354917 loaded",log);
 	}
 
 	[Fact]
 	public void MediatedBannerPreloadsAtStartAndHidesTheBannerAsItLoads(){
-		Start("AdTest");
+		Assert.Contains("BannerView ca-app-pub-3940256099942544/6300978111 loaded (test ad)\nMediatedBanner (AdmobMediatedBanner) OnBannerAdLoaded Sender:  Ads (AdmobHandler)"
+			+ " - EventArgs : System.EventArgs\nBannerView ca-app-pub-3940256099942544/6300978111 hidden",Start("AdTest"));
 		int loaded = 0;
 		Get<AdmobMediatedBanner>().OnBannerAdLoaded += () => loaded++;
-		string log = Run(Ids,"wait 0.02");
+		Run("click LoadBannerButton");
 		Assert.Equal(1,loaded);
-		Assert.Contains("BannerView ca-app-pub-1/1 hidden",log);
 	}
 
 	[Fact]
@@ -57,8 +57,8 @@ public class AdTests : Play
 		Start("AdTest");
 		string message = null;
 		Get<AdmobMediatedBanner>().OnBannerAdFailedToLoad += m => message = m;
-		Run("wait 0.02");
-		Assert.Contains("Insert android banner ad id here",message);
+		Run("AdmobHandler.Init ca-app-pub-1/2 not-an-id","AdmobMediatedBanner.RequestBannerAd","AdmobMediatedBanner.LoadBannerAd");
+		Assert.Equal("Invalid ad unit id: not-an-id",message);
 	}
 
 	[Fact]
@@ -71,7 +71,7 @@ public class AdTests : Play
 		video.OnRewardBasedVideoAdStarted += () => events.Add("started");
 		video.OnRewardBasedVideoAdRewarded += (type,amount) => events.Add(type + amount);
 		video.OnRewardBasedVideoAdClosed += () => events.Add("closed");
-		Run("AdmobHandler.LoadRewardBasedVideoAd",Ids);
+		Run(NoVideo,"AdmobHandler.LoadRewardBasedVideoAd",Ids);
 		video.gameObject.SetActive(false);
 		video.gameObject.SetActive(true);
 		Assert.Equal(new[]{"loaded"},events.Distinct());
@@ -85,7 +85,7 @@ public class AdTests : Play
 		AdmobMediatedRewardedVideo video = Get<AdmobMediatedRewardedVideo>();
 		List<string> failures = new List<string>();
 		video.OnRewardBasedVideoAdFailedToLoad += failures.Add;
-		Run("AdmobHandler.LoadRewardBasedVideoAd");
+		Run(NoVideo,"AdmobHandler.LoadRewardBasedVideoAd");
 		failures.Clear();
 		video.ShowRewardBasedVideo();
 		Assert.Equal(new[]{"RewardVideo is not yet loaded!"},failures);
@@ -98,7 +98,8 @@ public class AdTests : Play
 	[Fact]
 	public void TestScreenButtonsRequestLoadAndShowEachAdWhileItIsLoaded(){
 		Start("AdTest");
-		Run(Ids,"wait 0.02","click RequestBannerButton");
+		Assert.Contains("ShowInterstitialButton is not interactable",Run("click ShowInterstitialButton"));
+		Run("click RequestBannerButton");
 		Assert.Contains("OnAdLoaded - Sender : Ads (AdmobHandler)",Run("click LoadBannerButton"));
 		Assert.Contains("shown at Top",Run("click ShowBannerButton"));
 		Assert.Contains("hidden",Run("click ShowBannerButton"));
@@ -119,7 +120,7 @@ public class AdTests : Play
 	[Fact]
 	public void ShowAdShowsTheInterstitialOnceLoadedAndTheLoadingScreenLater(){
 		Start("AdTest");
-		Assert.Contains("InterstitialAd ca-app-pub-1/2 shown",Run(Ids,"ShowAd.Show"));
+		Assert.Contains("InterstitialAd ca-app-pub-3940256099942544/1033173712 shown",Run("ShowAd.Show"));
 		Run("wait 0.06");
 		Assert.False(Obj("LoadingScreen").activeInHierarchy);
 		Run("wait 0.06");
@@ -129,33 +130,31 @@ public class AdTests : Play
 	[Fact]
 	public void AdsHandlerShowsNothingAfterAFailedLoad(){
 		Start("AdTest");
-		Assert.DoesNotContain("shown",Run("ShowAd.Show"));
-		Assert.DoesNotContain("shown",Run(Ids,"click RequestInterstitialButton","click LoadInterstitialButton"));
+		Assert.DoesNotContain("shown",Run("AdmobHandler.Init not-an-id","ShowAd.Show"));
+		Assert.DoesNotContain("shown",Run("AdmobHandler.Init ca-app-pub-1/2","click RequestInterstitialButton","click LoadInterstitialButton"));
 		Assert.True(AdmobHandler.Instance.IsInterstitialLoaded());
 	}
 
 	[Fact]
 	public void BannerHandlerShowsAndHidesTheBannerByHandAndWhenItsObjectIsEnabled(){
 		Start("AdTest");
-		Run(Ids,"wait 0.02");
-		Assert.Contains("BannerView ca-app-pub-1/1 shown at Top",Run("BannerHandler.ShowBanner"));
-		Assert.Contains("BannerView ca-app-pub-1/1 hidden",Run("BannerHandler.HideBanner"));
-		Assert.Contains("BannerView ca-app-pub-1/1 shown at Top",Run("Enable.Execute"));
+		Assert.Contains("shown at Top",Run("BannerHandler.ShowBanner"));
+		Assert.Contains("hidden",Run("BannerHandler.HideBanner"));
+		Assert.Contains("shown at Top",Run("Enable.Execute"));
 	}
 
 	[Fact]
 	public void EnableActivatesTheObjectsItLists(){
 		Start("AdTest");
 		Assert.False(Obj("Menu").activeInHierarchy);
-		Run("wait 0.02","Enable.Execute");
+		Run("Enable.Execute");
 		Assert.True(Obj("Menu").activeInHierarchy);
 		Assert.True(Obj("BannerArea").activeInHierarchy);
 	}
 
 	[Fact]
 	public void AdProvidersStartWithTheirIds(){
-		Start("AdTest");
-		string log = Run("wait 0.02");
+		string log = Start("AdTest");
 		Assert.Contains("AppLovin SDK started",log);
 		Assert.Contains("Vungle SDK started: android vungle-android-id, ios vungle-ios-id",log);
 		Assert.Contains("Chartboost SDK started: app chartboost-app-id, signature chartboost-signature",log);

@@ -78,7 +78,7 @@ public class GameTests : Play
 		Assert.Equal(1,Alpha("water"));
 		Run("112 Level3.brushDrag3");
 		Assert.Equal(0,Alpha("water"));
-		Assert.Contains("InterstitialAd Insert android interstitial ad id here failed to load",Run("wait 21"));
+		Assert.Contains("InterstitialAd ca-app-pub-3940256099942544/1033173712 shown\nInterstitialAd ca-app-pub-3940256099942544/1033173712 closed",Run("wait 21"));
 		Assert.Equal("Level4",Application.loadedLevelName);
 	}
 
@@ -150,7 +150,6 @@ public class GameTests : Play
 	[Fact]
 	public void Level5WithNothingChosenShowsThePlainCarWithItsOwnWheels(){
 		Start("Level5");
-		Run("wait 0.02");
 		Assert.Equal(1,Alpha("Car"));
 		Assert.Equal(0,Alpha("carWhite"));
 		Assert.Equal(0,Alpha("vinyl"));
@@ -213,7 +212,7 @@ public class GameTests : Play
 	[Fact]
 	public void SwipeObjectFollowsThePointerThroughThePartiCamera(){
 		Start("Level5");
-		Run("wait 0.02","mouse 120 80","SwipeObject.OnDrag");
+		Run("mouse 120 80","SwipeObject.OnDrag");
 		Assert.Equal(new Vector3(120,80,100),Obj("Swipe").transform.position);
 		Assert.Empty(Run("SwipeObject.onDragEnd Bound"));
 	}
@@ -249,10 +248,10 @@ public class GameTests : Play
 	public void CheckHitCountsOverlappingRectsButNotTouchingOnes(){
 		Start("Level1");
 		Transform zone = Obj("ScrubZoneA").transform, item = Obj("Items4").transform;
-		item.position = new Vector3(340,260,0);
+		item.position = zone.position + new Vector3(40,40,0);
 		Assert.Equal(1,CarHelper.checkHit(zone,item));
 		Assert.Equal(1,GameBoardUi.checkHit(zone,item));
-		item.position = new Vector3(360,260,0);
+		item.position = zone.position + new Vector3(60,40,0);
 		Assert.Equal(0,CarHelper.checkHit(zone,item));
 		Assert.Equal(0,GameBoardUi.checkHit(zone,item));
 	}

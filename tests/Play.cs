@@ -12,7 +12,13 @@ using Xunit;
 /// </summary>
 public abstract class Play
 {
+	/// <summary>
+	/// AdmobHandler.Init with ids that the ads stand-in loads, and with a rewarded-video id that it
+	/// fails: the rewarded video is one object for the whole run, so a test that needs it unloaded
+	/// loads it with NoVideo first.
+	/// </summary>
 	protected const string Ids = "AdmobHandler.Init ca-app-pub-1/1 ca-app-pub-1/2 ca-app-pub-1/3";
+	protected const string NoVideo = "AdmobHandler.Init ca-app-pub-1/1 ca-app-pub-1/2 not-an-id";
 
 	protected Play(){
 		CarHelper.CarIndex = 4;

@@ -106,6 +106,7 @@ namespace GoogleMobileAds.Api
 		}
 
 		protected void Close(){
+			Debug.Log(this + " closed");
 			if(OnAdClosed != null) OnAdClosed(this,EventArgs.Empty);
 		}
 
