@@ -21,7 +21,7 @@ public class AdTests : Play
 		Assert.Contains("InterstitialAd ca-app-pub-3940256099942544/1033173712 loaded (test ad)",log);
 		Assert.Contains("InterstitialAd ca-app-pub-3940256099942544/1033173712 destroyed",log);
 		Assert.Contains("RewardBasedVideoAd ca-app-pub-3940256099942544/5224354917 shown",log);
-		Assert.Equal(3,senders.Count);
+		Assert.Equal(2,senders.Count);
 		Assert.All(senders,sender => Assert.Same(handler,sender));
 		handler.RequestBanner(AdSize.Banner,AdPosition.Bottom);
 		log = Run("AdmobHandler.LoadBannerAd","AdmobHandler.ShowBanner","AdmobHandler.HideBanner","AdmobHandler.DestroyBanner");
@@ -47,7 +47,10 @@ public class AdTests : Play
 		Assert.Contains("BannerView ca-app-pub-3940256099942544/6300978111 loaded (test ad)\nMediatedBanner (AdmobMediatedBanner) OnBannerAdLoaded Sender:  Ads (AdmobHandler)"
 			+ " - EventArgs : System.EventArgs\nBannerView ca-app-pub-3940256099942544/6300978111 hidden",Start("AdTest"));
 		int loaded = 0;
-		Get<AdmobMediatedBanner>().OnBannerAdLoaded += () => loaded++;
+		AdmobMediatedBanner banner = Get<AdmobMediatedBanner>();
+		banner.OnBannerAdLoaded += () => loaded++;
+		banner.gameObject.SetActive(false);
+		banner.gameObject.SetActive(true);
 		Run("click LoadBannerButton");
 		Assert.Equal(1,loaded);
 	}

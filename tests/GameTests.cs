@@ -129,6 +129,14 @@ public class GameTests : Play
 	}
 
 	[Fact]
+	public void Level4TakesMoreThanFiftyStickersToLevel5(){
+		Start("Level4");
+		Run("wait 3.1","Level4.itemBDrag2 0","mouse 420 320","51 Level4.itemDrop2","Level4.carOut","wait 3.1");
+		Assert.Equal("Level5",Application.loadedLevelName);
+		Assert.Equal(51,GameObject.FindGameObjectsWithTag("ext").Length);
+	}
+
+	[Fact]
 	public void Level5ShowsTheDecoratedCarAndSavesAPictureToTheGallery(){
 		Start("Level4");
 		Run("wait 3.1","Level4.itemBDrag 1","Level4.itemDrop","Level4.itemBDrag3 1","Level4.itemDrop3","Level4.paintDrag 2","Level4.paintDrop","Level4.carOut","wait 3.1");

@@ -23,7 +23,8 @@ public class CarHelper : MonoBehaviour
 	static public Vector3[] vinPos = new Vector3[1];
 	static public int cColor;
 	/// <summary>
-	/// Stickers are capped at 50; count says how many slots are valid.
+	/// Stickers start with 50 slots, which Level4 makes larger when more are placed; count says how
+	/// many slots are valid.
 	/// </summary>
 	static public Vector3[] cPos =  new Vector3[50];
 	static public Sprite[] cSprite = new Sprite[50];

@@ -103,9 +103,9 @@ Application.LoadLevel("Level4");
 }
 
 public virtual void  brushDrag (){
-// Using the local y as a screen y mixes two coordinate spaces, so the brush row depends on the
-// canvas layout.
-brush1.transform.position=MainCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x,BrushOneStartPos.y,100));
+// The brush follows the pointer, then its local y is set back to the start height.
+brush1.transform.position=MainCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,100));
+brush1.transform.localPosition=new Vector3(brush1.transform.localPosition.x,BrushOneStartPos.y,brush1.transform.localPosition.z);
 if(Bubb.GetComponent<CanvasGroup>().alpha>0){
 // Each call moves 0.008 from foam to water, so about 125 calls turn full foam into water.
 Bubb.GetComponent<CanvasGroup>().alpha=Bubb.GetComponent<CanvasGroup>().alpha-0.008f;

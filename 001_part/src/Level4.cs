@@ -85,12 +85,16 @@ public class Level4 : MonoBehaviour
 			// Every placed sticker carries the "ext" tag; collecting them here is the only way
 			// their sprites and positions reach the next scene.
 			Obj = GameObject.FindGameObjectsWithTag("ext");
+			if(Obj.Length > CarHelper.cPos.Length){
+				CarHelper.cSprite = new Sprite[Obj.Length];
+				CarHelper.cPos = new Vector3[Obj.Length];
+			}
 			for(var i=0;i<Obj.Length;i++){
 			CarHelper.count = Obj.Length;
 			Transform gm = Obj[i].transform;
 			
-			// CarHelper.cSprite and cPos hold 50 slots, so more than 50 "ext" objects would
-			// overflow them; count is stored so Level5 rebuilds exactly this many.
+			// CarHelper.cSprite and cPos are made larger above when there are more "ext" objects than
+			// slots; count is stored so Level5 rebuilds exactly this many.
 			CarHelper.cSprite[i]  = ((Image)gm.GetComponent("Image")).sprite;
 			// Local position is stored, not world position, because Level5 parents each rebuilt
 			// sticker under its own Bound and sets localPosition.

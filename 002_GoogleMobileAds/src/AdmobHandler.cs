@@ -225,8 +225,12 @@ public class AdmobHandler : MonoBehaviour {
             print("Request RewardBasedVideoAd with : " + RewardBasedVideoAdUnitId);
         }
 
-        // The rewarded video comes from a shared instance, so each call adds another set of
-        // forwarding handlers and every event is raised once per earlier request.
+        // The rewarded video comes from a shared instance, so the forwarding handlers are added on
+        // the first call only; otherwise every event would be raised once per earlier request.
+        if (_rewardBasedVideoAd != null)
+        {
+            return;
+        }
         _rewardBasedVideoAd = RewardBasedVideoAd.Instance;
 
         //event handler

@@ -20,8 +20,8 @@ public class AdmobMediatedBanner : MonoBehaviour, IBannerAd{
 	public event Action OnBannerAdLeavingApplication;
 
 	/// <summary>
-	/// Subscribes in Start but unsubscribes in OnDisable, so after a disable and re-enable this
-	/// component no longer receives handler events.
+	/// Subscribes in Start and unsubscribes in OnDestroy, so a disable and re-enable keeps this
+	/// component receiving handler events.
 	/// </summary>
 	private void Start(){
 		AdmobHandler.Instance.OnBannerAdClosed += Instance_OnBannerAdClosed;
@@ -36,7 +36,7 @@ public class AdmobMediatedBanner : MonoBehaviour, IBannerAd{
 		}
 	}
 
-	private void OnDisable(){
+	private void OnDestroy(){
 		AdmobHandler.Instance.OnBannerAdClosed -= Instance_OnBannerAdClosed;
 		AdmobHandler.Instance.OnBannerAdFailedToLoad -= Instance_OnBannerAdFailedToLoad;
 		AdmobHandler.Instance.OnBannerAdLeavingApplication -= Instance_OnBannerAdLeavingApplication;

@@ -8,10 +8,12 @@ public class RefreshGalleryWrapper : MonoBehaviour
 	/// </summary>
 	private void RefreshGallery(string path)
 	{
-		AndroidJavaClass mUni = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject mA=mUni.GetStatic<AndroidJavaObject> ("currentActivity");
-		AndroidJavaClass mylib = new AndroidJavaClass ("com.example.refresgallery.RefreshFromUnity"); 
-		mylib.CallStatic("RefreshGallery",mA,path);
+		using(AndroidJavaClass mUni = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using(AndroidJavaObject mA=mUni.GetStatic<AndroidJavaObject> ("currentActivity"))
+		using(AndroidJavaClass mylib = new AndroidJavaClass ("com.example.refresgallery.RefreshFromUnity"))
+		{
+			mylib.CallStatic("RefreshGallery",mA,path);
+		}
 	}
 
 }

@@ -73,12 +73,15 @@ namespace UnityEngine
 		}
 	}
 
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		protected string className;
 
 		public AndroidJavaObject(string className){
 			this.className = className;
+		}
+
+		public void Dispose(){
 		}
 
 		public override string ToString(){

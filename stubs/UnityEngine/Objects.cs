@@ -42,7 +42,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// A game object goes with its children; OnDisable comes first.
+		/// A game object goes with its children; OnDisable comes first, then OnDestroy.
 		/// </summary>
 		public static void Destroy(Object obj){
 			if(obj == null) return;
@@ -207,7 +207,11 @@ namespace UnityEngine
 
 		internal void Remove(){
 			destroyed = true;
-			foreach(Component c in components) c.destroyed = true;
+			foreach(Component c in components){
+				MonoBehaviour b = c as MonoBehaviour;
+				if(b != null && b.awake) Engine.Send(b,"OnDestroy");
+				c.destroyed = true;
+			}
 			Engine.objects.Remove(this);
 			foreach(Transform child in transform.children) child.gameObject.Remove();
 		}
