@@ -121,10 +121,9 @@ wheelFront.transform.position=posR;
 cntPos=carFull.transform.position;
 // Moves the car to outPos1 on x only, keeping its y and z, so carIn drives it horizontally back to
 // the centre.
-var  x=outPos1.transform.position.x;
 Vector3  v=carFull.transform.position;
-v.x=x;
-var  v2=carFull.transform.position=v;
+v.x=outPos1.transform.position.x;
+carFull.transform.position=v;
 carIn();
 }
 
@@ -277,18 +276,18 @@ public virtual void  scrubDrag (){
 Items[4].transform.position=MainCamera.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,100));
 // checkHit returning 1 means the scrub item overlaps that wheel zone; zone A is tested first, so A
 // takes priority where both overlap.
-var  i1=CarHelper.checkHit(ScrubZoneA,Items[4]);
-var  i2=CarHelper.checkHit(ScrubZoneB,Items[4]);
+var  hitA=CarHelper.checkHit(ScrubZoneA,Items[4]);
+var  hitB=CarHelper.checkHit(ScrubZoneB,Items[4]);
 // The step ends only when both wheel overlays are at 0; each scrubbing call removes 0.004.
 if(wheelL.GetComponent<CanvasGroup>().alpha>0 || wheelR.GetComponent<CanvasGroup>().alpha>0){
-if(i1==1){
+if(hitA==1){
 if(wheelL.GetComponent<CanvasGroup>().alpha!=0){
 wheelDust.Emit(1);
 CarHelper.Sound(scrub,true);
 wheelL.GetComponent<CanvasGroup>().alpha=wheelL.GetComponent<CanvasGroup>().alpha-0.004f;
 }
 }
-else if(i2==1){
+else if(hitB==1){
 if(wheelR.GetComponent<CanvasGroup>().alpha!=0){
 CarHelper.Sound(scrub,true);
 wheelDust.Emit(1);

@@ -66,17 +66,16 @@ Bubb.GetComponent<CanvasGroup>().alpha=Bubb.GetComponent<CanvasGroup>().alpha+0.
 /// CarIndex.
 /// </summary>
 public virtual void  Start (){
-var  x=CarHelper.CarSprite[0];
-CarHelper.changeSprite(Car,x);
-CarHelper.changeSprite(carMask,x);
+var  carSprite=CarHelper.CarSprite[0];
+CarHelper.changeSprite(Car,carSprite);
+CarHelper.changeSprite(carMask,carSprite);
 posL=posLG[CarHelper.CarIndex].transform.position;
 posR=posRG[CarHelper.CarIndex].transform.position;
 wheelBack.transform.position=posL;
 wheelFront.transform.position=posR;
-var  x1=outPos1.transform.position.x;
 Vector3  v=carFull.transform.position;
-v.x=x1;
-var  v2=carFull.transform.position=v;
+v.x=outPos1.transform.position.x;
+carFull.transform.position=v;
 carIn();
 }
 

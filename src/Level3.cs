@@ -70,20 +70,19 @@ Bubb.GetComponent<CanvasGroup>().alpha=Bubb.GetComponent<CanvasGroup>().alpha+0.
 }
 
 public virtual void  Start (){
-var  x=CarHelper.CarSprite[0];
+var  carSprite=CarHelper.CarSprite[0];
 // The start height is stored so brushDrag keeps brush1 on a fixed row while it follows the mouse
 // horizontally.
 BrushOneStartPos=brush1.transform.localPosition;
-CarHelper.changeSprite(Car,x);
-CarHelper.changeSprite(carMask,x);
+CarHelper.changeSprite(Car,carSprite);
+CarHelper.changeSprite(carMask,carSprite);
 posL=posLG[CarHelper.CarIndex].transform.position;
 posR=posRG[CarHelper.CarIndex].transform.position;
 wheelBack.transform.position=posL;
 wheelFront.transform.position=posR;
-var  x1=outPos1.transform.position.x;
 Vector3  v=carFull.transform.position;
-v.x=x1;
-var  v2=carFull.transform.position=v;
+v.x=outPos1.transform.position.x;
+carFull.transform.position=v;
 carIn();
 }
 
