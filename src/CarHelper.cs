@@ -133,7 +133,7 @@ public class CarHelper : MonoBehaviour
 	}
 	static public void  reScale(GameObject obj,float speed){//scale in
 		 
-		((obj.GetComponent<RectTransform>() as RectTransform)).localScale = new Vector3(0,0,1);
+		obj.GetComponent<RectTransform>().localScale = new Vector3(0,0,1);
 		iTween.ScaleTo(obj,new Hashtable{{"x", 1},{"y",1},{"speed", speed},{"easetype","spring"}});
 	}
 	static public void  Sound(GameObject Obj ,bool stat){

@@ -158,7 +158,7 @@ public class Level4 : MonoBehaviour
 		public void itemDrop2(){
 			CarHelper.Sound(rev,true);
 			Btns1[ex].transform.position = pos1;
-			Transform newObj = Instantiate(extra) as Transform;
+			Transform newObj = Instantiate(extra);
 			newObj.transform.SetParent(Bound.transform);
 			newObj.transform.position = cam.GetComponent<Camera>().ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,100)); 
 

@@ -68,7 +68,7 @@ public class Level5 : MonoBehaviour
 			// land where they were placed.
 			if(CarHelper.count>0){
 			for(var i=0;i<CarHelper.count;i++){
-				Transform newObj = Instantiate(extra) as Transform;
+				Transform newObj = Instantiate(extra);
 				newObj.transform.SetParent(Bound.transform);
 			 
 				newObj.transform.localPosition = CarHelper.cPos[i];
